@@ -25,7 +25,11 @@ public class InventorySlot : MonoBehaviour, IPointerClickHandler
     }
     public void Use()
     {
-
+        // Each item uses itself and then destroys itself, which frees the slot.
+        foreach (Transform child in transform)
+        {
+            child.SendMessage("Use");
+        }
     }
 
     public void Remove()

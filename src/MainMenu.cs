@@ -6,7 +6,7 @@ public class MainMenu : MonoBehaviour
 {
     public void LoadLevels()
     {
-        
+        SceneManager.LoadScene("Levels Menu #1");
     }
 
     public void LoadSettings()
