@@ -73,6 +73,26 @@ public static class Scenes
         return collider;
     }
 
+    static GameObject Body(string name, GameObject parent, float x, float y)
+    {
+        var body = Make(name, parent, x, y);
+        body.AddComponent<Rigidbody2D>();
+        Circle(body, 0.5f, false);
+        return body;
+    }
+
+    /// <summary>
+    /// The sprites face left at scale x 1, so a weapon sits on the left until its owner turns.
+    /// Weapon's own Start does not run under Arm's and FireAxe's, so its fields are set here.
+    /// </summary>
+    static T Weapon<T>(string name, GameObject owner) where T : Weapon, new()
+    {
+        var weapon = Make(name, owner, -0.4f).AddComponent<T>();
+        weapon.anim = weapon.gameObject.AddComponent<Animator>();
+        weapon.weaponCollider = Circle(weapon.gameObject, 0.3f, true);
+        return weapon;
+    }
+
     static GameObject[] Tones(GameObject parent)
     {
         return new[] { "White", "Black", "Tan" }.Select(tone => Make(tone, parent)).ToArray();
@@ -91,15 +111,9 @@ public static class Scenes
         ground.layer = groundLayer;
         Circle(ground, 10000, false);
 
-        var player = Make("Player", null, 0, 0.5f);
+        var player = Body("Player", null, 0, 0.5f);
         player.tag = "Player";
-        player.AddComponent<Rigidbody2D>();
-        Circle(player, 0.5f, false);
-        // The sprites face left at scale x 1, so the axe sits on the left until the player turns.
-        var fireAxe = Make("Fire Axe", player, -0.4f).AddComponent<FireAxe>();
-        fireAxe.anim = fireAxe.gameObject.AddComponent<Animator>();
-        fireAxe.weaponCollider = Circle(fireAxe.gameObject, 0.3f, true);
-        player.AddComponent<Player>().refWeapon = fireAxe;
+        player.AddComponent<Player>().refWeapon = Weapon<FireAxe>("Fire Axe", player);
         var controller = player.AddComponent<PlayerController>();
         controller.ground = 1 << groundLayer;
         controller.groundPoint = Make("Ground Point", player, 0, -0.5f).transform;
@@ -146,14 +160,9 @@ public static class Scenes
 
     static GameObject Enemy(string name, int tone, GameObject prefabs)
     {
-        var enemy = Make(name, prefabs);
+        var enemy = Body(name, prefabs, 0, 0);
         enemy.tag = "Enemy";
-        enemy.AddComponent<Rigidbody2D>();
-        Circle(enemy, 0.5f, false);
-        var arm = Make("Arm", enemy, -0.4f).AddComponent<Arm>();
-        arm.anim = arm.gameObject.AddComponent<Animator>();
-        arm.weaponCollider = Circle(arm.gameObject, 0.3f, true);
-        enemy.AddComponent<Enemy>().refWeapon = arm;
+        enemy.AddComponent<Enemy>().refWeapon = Weapon<Arm>("Arm", enemy);
         enemy.AddComponent<EnemyController>();
         var health = enemy.AddComponent<EnemyHealth>();
         health.health = health.maxHealth = 4;
