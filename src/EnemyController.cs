@@ -10,6 +10,7 @@ public class EnemyController : MonoBehaviour
     public float pace = 0.75f;
     private bool isWalking = true;
     public bool playerInRange;
+    private bool isAttacking;
     public Weapon refWeapon;
     Rigidbody2D refTarget;
     public Enemy refEnemy;
@@ -31,8 +32,10 @@ public class EnemyController : MonoBehaviour
     {
         Walk();
 
-        if (playerInRange)
+        // One attack at a time: the next starts only once this one has swung.
+        if (playerInRange && !isAttacking)
         {
+            isAttacking = true;
             StartCoroutine(Attack());
         }
     }
@@ -81,6 +84,7 @@ public class EnemyController : MonoBehaviour
         // Waits 1.125 seconds (1 + 0.25 / 2) before swinging.
         yield return new WaitForSeconds(1f+(.250f/2));
         refWeapon.Attack(true);
+        isAttacking = false;
     }
     private void OnTriggerEnter2D(Collider2D coll)
     {
