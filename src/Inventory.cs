@@ -53,7 +53,7 @@ public class Inventory : MonoBehaviour
     public void RemoveItem(GameObject item, int slot)
     {
         isFull[slot] = false;
-        slots[slot] = null;
+        slots[slot].GetComponent<InventorySlot>().Remove();
     }
 
     public void Clear()
@@ -61,7 +61,7 @@ public class Inventory : MonoBehaviour
         for (int i = 0; i < slots.Length; i++)
         {
             isFull[i] = false;
-            slots[i] = null;
+            slots[i].GetComponent<InventorySlot>().Remove();
         }
     }
 

@@ -214,6 +214,7 @@ public class JobTests : SceneTests
         Load(level);
         var inventory = Find<Inventory>();
         var stamina = Find<PlayerStamina>();
+        var apple = Find<Item>().itemButton;
         Program.Run("press I");
         Assert.Equal((1f, 0f), (inventory.slots[0].transform.localScale.x, Time.timeScale));
         Program.Run("press I");
@@ -234,6 +235,16 @@ public class JobTests : SceneTests
         Program.Run("wait 1");
         Assert.Equal(0, inventory.slots[0].transform.childCount);
         Assert.False(inventory.isFull[0]);
+
+        // RemoveItem and Clear empty the slots and keep them.
+        inventory.AddItem(apple, 0);
+        inventory.AddItem(apple, 1);
+        inventory.RemoveItem(apple, 0);
+        Program.Run("wait 1");
+        Assert.Equal(new[] { 0, 1, 0, 0 }, inventory.slots.Select(slot => slot.transform.childCount));
+        inventory.Clear();
+        Program.Run("press I");
+        Assert.All(inventory.slots, slot => Assert.Equal((0, 1f), (slot.transform.childCount, slot.transform.localScale.x)));
     }
 
     [Fact]
