@@ -14,6 +14,7 @@ public class PlayerController : MonoBehaviour
     private bool isGrounded;
     private bool isSprinting;
     private bool isAttacking;
+    private bool attackPressed;
     //Create instantiations of our players and weapons from their scripts.
 
     [SerializeField] private Player refPlayer;
@@ -37,6 +38,12 @@ public class PlayerController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // Key-down holds for one frame, which may run no fixed step or several, so the press is
+        // kept until the next fixed step takes it. No step runs while paused, so none is kept then.
+        if (Input.GetKeyDown(KeyCode.Space) && Time.timeScale > 0)
+        {
+            attackPressed = true;
+        }
     }
 
     /// <summary>
@@ -62,8 +69,9 @@ public class PlayerController : MonoBehaviour
     {
         // Every call sends the state, so the swing flag is cleared on any step without a fresh
         // press.
-        if (Input.GetKeyDown(KeyCode.Space))
+        if (attackPressed)
         {
+            attackPressed = false;
             isAttacking = true;
             refWeapon.Attack(isAttacking);
         }

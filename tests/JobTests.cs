@@ -139,7 +139,9 @@ public class JobTests : SceneTests
         Program.Run("wait 260");
         var enemy = Find<EnemyHealth>();
         Assert.Equal(4, enemy.health);
+        // The press is kept until the next fixed step, in the next frame.
         Program.Run("press Space");
+        Program.Run("wait 1");
         Assert.Equal(2, enemy.health);
     }
 
