@@ -123,10 +123,12 @@ public class JobTests : SceneTests
         Assert.True(player.refRigidbody.velocity.y > 2);
         Assert.Equal(98.8f, player.playerStamina.stamina, 3);
         Program.Run("wait 30");
+        float rested = player.playerStamina.stamina;
         Program.Run("hold LeftShift+LeftArrow 30");
         Assert.Equal((-2.5f, 1f), (player.refRigidbody.velocity.x, player.transform.localScale.x));
+        // Sprinting left drains 0.2 a step, as to the right, with no recharge.
         float sprinted = player.playerStamina.stamina;
-        Assert.True(sprinted < 98.8f);
+        Assert.Equal(rested - 6, sprinted, 3);
         Program.Run("wait 10");
         Assert.Equal(sprinted + 1, player.playerStamina.stamina, 3);
     }
