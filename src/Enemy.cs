@@ -53,7 +53,7 @@ public class Enemy : Actor
     IEnumerator Die()
     {
         // 0.6 seconds pass before the object is destroyed.
-        yield return new WaitForSeconds(1 * 0.6f);
+        yield return new WaitForSeconds(0.6f);
         Destroy(this.gameObject);
     }
 

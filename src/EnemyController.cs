@@ -81,8 +81,8 @@ public class EnemyController : MonoBehaviour
 
     IEnumerator Attack()
     {
-        // Waits 1.125 seconds (1 + 0.25 / 2) before swinging.
-        yield return new WaitForSeconds(1f+(.250f/2));
+        // Waits 1.125 seconds before swinging.
+        yield return new WaitForSeconds(1.125f);
         refWeapon.Attack(true);
         isAttacking = false;
     }
