@@ -18,11 +18,11 @@ public class SelectionButtons : MonoBehaviour
     void Start()
     {
         // Listeners are bound by position, so the list must follow the order given above.
-        selectionButtons[0].GetComponent<Button>().onClick.AddListener(SetFemaleAvatar);
-        selectionButtons[1].GetComponent<Button>().onClick.AddListener(SetMaleAvatar);
-        selectionButtons[2].GetComponent<Button>().onClick.AddListener(() => SetTone(0));
-        selectionButtons[3].GetComponent<Button>().onClick.AddListener(()=> SetTone(1));
-        selectionButtons[4].GetComponent<Button>().onClick.AddListener(()=> SetTone(2));
+        selectionButtons[0].onClick.AddListener(SetFemaleAvatar);
+        selectionButtons[1].onClick.AddListener(SetMaleAvatar);
+        selectionButtons[2].onClick.AddListener(() => SetTone(0));
+        selectionButtons[3].onClick.AddListener(()=> SetTone(1));
+        selectionButtons[4].onClick.AddListener(()=> SetTone(2));
     }
     // Update is called once per frame
     void Update()
