@@ -37,7 +37,7 @@ public class PlayerStamina : MonoBehaviour
         {
             // Stamina 40 shows sections 0 to 3. Exactly 0 still shows section 0; a negative value
             // shows none.
-            if (stamina >= staminaPoints[i] && stamina <= 100)
+            if (stamina >= staminaPoints[i] && stamina <= maxStamina)
             {
                 staminaSections[i].enabled = true;
             }
