@@ -155,7 +155,7 @@ public class PlayerController : MonoBehaviour
     /**Creates a linear function recharge the players stamina.*/
     protected void RechargeStamina()
     {
-        if (refPlayer.refRigidbody.velocity.x <= 1.25 && refPlayer.refRigidbody.velocity.x >= -1.25 && refPlayer.refRigidbody.velocity.y <= 0)
+        if (refPlayer.refRigidbody.velocity.x <= refPlayer.GetSpeed() && refPlayer.refRigidbody.velocity.x >= -refPlayer.GetSpeed() && refPlayer.refRigidbody.velocity.y <= 0)
         {
             // 5 stamina per second, so refilling from 0 to 100 takes 20 seconds.
             refPlayer.playerStamina.Increase(Time.deltaTime * 5);
